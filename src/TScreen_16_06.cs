@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Equipment view with no actions other than returning to room 09.
+/// </summary>
+public class TScreen_16_06 : TScreen_Base {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	protected override void Update () {
+		base.Update ();
+	}
+
+	protected override void OnClick_Item(string _name) {
+		switch (_name) {
+		case "Down_Button":
+			TScreens.Instance.Open ("09");
+			break;
+		}
+	}
+}
