@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using SmartLocalization;
 
 /// <summary>
 /// A fixed pool of ten tap-circle effects; taps beyond ten simultaneous circles show nothing.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using SmartLocalization;
 
 /// <summary>
 /// Full-screen black overlay that fades its alpha to cover or reveal the play area.

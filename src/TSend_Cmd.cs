@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Ionic.Zlib;
 using SimpleJson;
-using SmartLocalization;
 
 public class TSend_Cmd : MonoBehaviour
 {
