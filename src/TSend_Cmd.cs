@@ -20,7 +20,7 @@ public class TSend_Cmd : MonoBehaviour
 
     public delegate TEventArgs TOnCmdEvent_Func(string _job_id, string _str);
 
-    public string JSON_Server_Url { get { return "https://" + FApp747_Dns + ":15301/"; } }
+    public string JSON_Server_Url { get { return System.Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "https://" + FApp747_Dns + ":15301/"; } }
 
     /// <summary>
     /// Lazily creates one persistent host object on first send so the coroutine outlives scene
