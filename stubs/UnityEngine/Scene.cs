@@ -76,7 +76,7 @@ namespace UnityEngine
 
 		internal static void Focus(bool focus)
 		{
-			foreach (MonoBehaviour mb in Live().ToArray()) Call(mb, "OnApplicationFocus", focus);
+			foreach (MonoBehaviour mb in Live().OfType<MonoBehaviour>().ToArray()) Call(mb, "OnApplicationFocus", focus);
 		}
 
 		static IEnumerable<Behaviour> Live()
