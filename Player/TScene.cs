@@ -70,6 +70,7 @@ public static class TScene
 		"13-00:Left_Button,Right_Button,SecurityBox",
 		"13-01:Down_Button,SecurityBox",
 		"13-02:Down_Button,SecurityBox",
+		"13-03:Down_Button,SecurityBox",
 		"14-00:Down_Button,Light_Switch",
 		"14-01:Left_Button,Right_Button,Light_Switch,CCTV,Box",
 		"14-02:Down_Button,Box",

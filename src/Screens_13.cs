@@ -72,3 +72,27 @@ public class TScreen_13_02	: TScreen_Base
         }
     }
 }
+
+/// <summary>
+/// Open security box after its switch was pressed; the switch can be pressed again.
+/// </summary>
+public class TScreen_13_03	: TScreen_Base
+{
+    private void Start( )
+    {
+
+    }
+
+    protected override void Update( )
+    {
+        base.Update( );
+    }
+
+    protected override void OnClick_Item( string _name )
+    {
+        switch( _name ){
+        case "Down_Button"	: TScreens.Instance.Open( "13"	);	break;
+        case "SecurityBox"	: TScreens.Instance.Switch_SecurityBox( );	break;
+        }
+    }
+}

@@ -149,6 +149,10 @@ public class TTitle_Manger : MonoBehaviour
             Next(TGameState.Ret_Title_Data);
             break;
 
+		case TEventArgs.IDs.Ret_Update_LeaderBoard:
+            TLeaderBoard_Window.Clear();
+            break;
+
 		// On a timeout the only choice offered fades out and runs "ExitGame".
 		case TEventArgs.IDs.Ret_Disconnect:
             TMessage_Window.Instance.Show(
