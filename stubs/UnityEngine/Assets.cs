@@ -10,7 +10,7 @@ namespace UnityEngine
 	public class Texture2D : Object
 	{
 		public int width, height;
-		public byte[] FBytes;
+		internal byte[] FBytes;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 		// Keeps the bytes; no image is decoded.

@@ -20,7 +20,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			foreach (GameObject go in Objects.ToArray())
-				if (go.transform.parent == null) Destroy(go);
+				if (!go.FDestroyed && go.transform.parent == null) Destroy(go);
 			Objects.Clear();
 			FCoroutines.Clear();
 			Loaded = false;
@@ -128,8 +128,11 @@ namespace UnityEngine
 		internal static void Destroy(GameObject go)
 		{
 			foreach (Transform t in go.transform.FChildren.ToArray()) Destroy(t.gameObject);
-			foreach (Component c in go.FComponents.ToArray()) DestroyComponent(c);
 			if (go.transform.FParent != null) go.transform.FParent.FChildren.Remove(go.transform);
+			foreach (Component c in go.FComponents.ToArray()) {
+				if (c is MonoBehaviour mb && mb.FAwoken) Call(c, "OnDestroy");
+				c.FDestroyed = true;
+			}
 			go.FDestroyed = true;
 			Objects.Remove(go);
 		}
