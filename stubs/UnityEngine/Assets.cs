@@ -43,7 +43,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1f;
 		public void PlayOneShot(AudioClip c) { if (c != null) Host.Record("sound", c.name); }
 		public void Play() => Host.Record("music", clip == null ? "(no clip)" : clip.name);
 		public void Stop() => Host.Record("music", "stop");
@@ -67,7 +66,6 @@ namespace UnityEngine
 		public AnimationClip clip;
 		[NonSerialized] float FTime = -1;
 
-		public bool isPlaying => FTime >= 0;
 		public bool Play()
 		{
 			FTime = 0;

@@ -39,7 +39,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public float x, y, z, w;
-		public static Quaternion identity => new Quaternion { w = 1 };
 	}
 
 	public struct Color

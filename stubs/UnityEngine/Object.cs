@@ -155,7 +155,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => Scene.StartCoroutine(this, routine);
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		[NonSerialized] internal Transform FParent;
 		[NonSerialized] internal List<Transform> FChildren = new List<Transform>();
@@ -165,7 +165,6 @@ namespace UnityEngine
 		public Transform parent => FParent;
 		public int childCount => FChildren.Count;
 		public Transform GetChild(int i) => FChildren[i];
-		public IEnumerator GetEnumerator() => FChildren.ToList().GetEnumerator();
 
 		public Vector3 position {
 			get { return FParent == null ? localPosition : FParent.position + localPosition; }

@@ -179,7 +179,7 @@ namespace UnityEngine
 			bool engine = from.GetType().Assembly == typeof(Object).Assembly;
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly) continue;
 					bool owned = t.Assembly == typeof(Object).Assembly;
 					if (!owned || !engine) {
 						if (!(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;

@@ -12,7 +12,6 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction> FListeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => FListeners.Add(call);
-		public void RemoveAllListeners() => FListeners.Clear();
 		public void Invoke()
 		{
 			foreach (UnityAction a in FListeners.ToArray()) a();
