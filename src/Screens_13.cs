@@ -74,25 +74,9 @@ public class TScreen_13_02	: TScreen_Base
 }
 
 /// <summary>
-/// Open security box after its switch was pressed; the switch can be pressed again.
+/// Open security box after its switch was pressed: the same taps as 13-02, Down to "13" and the
+/// switch pressed again.
 /// </summary>
-public class TScreen_13_03	: TScreen_Base
+public class TScreen_13_03	: TScreen_13_02
 {
-    private void Start( )
-    {
-
-    }
-
-    protected override void Update( )
-    {
-        base.Update( );
-    }
-
-    protected override void OnClick_Item( string _name )
-    {
-        switch( _name ){
-        case "Down_Button"	: TScreens.Instance.Open( "13"	);	break;
-        case "SecurityBox"	: TScreens.Instance.Switch_SecurityBox( );	break;
-        }
-    }
 }
