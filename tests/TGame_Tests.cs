@@ -139,7 +139,7 @@ public class TGame_Tests : TGame_Test
 		Assert.Contains("[Escape_Plane] Take the secret passage", Do("click SecurityBox"));
 		Play("press Escape_Plane/OK_Button");
 		string view = Play("press Congratulations_Plane/Close_Button", "wait 1");
-		Assert.Contains("② ", view);
+		Assert.Matches(@"1st \| Guest1001 \| ① [^|]+\| ② ", view);
 		Assert.DoesNotContain("ad: rewardedVideo", view);
 	}
 
