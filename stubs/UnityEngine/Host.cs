@@ -38,8 +38,6 @@ namespace UnityEngine
 			foreach (Transform t in go.transform.FChildren) MarkAsset(t.gameObject);
 		}
 
-		public static void Register(string path, Object asset) => Resources.FAssets[path] = asset;
-
 		public static void Load() => Scene.Load();
 
 		public static void Frame()

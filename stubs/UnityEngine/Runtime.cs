@@ -37,7 +37,6 @@ namespace UnityEngine
 	// camera's position.
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public static Camera main => Object.FindObjectOfType<Camera>();
 
 		public Ray ScreenPointToRay(Vector3 p)
