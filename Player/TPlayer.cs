@@ -2,6 +2,7 @@
 // after each one prints what a player would see and hear.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -42,7 +43,11 @@ public static class TPlayer
 		case "click":
 			BoxCollider2D target = Live<BoxCollider2D>().FirstOrDefault(c => c.name == arg && c.enabled);
 			if (target == null) said = "no active target " + arg;
-			else Host.Press(Camera.main.WorldToScreenPoint(target.transform.position));
+			else Tap(Camera.main.WorldToScreenPoint(target.transform.position));
+			break;
+		case "tap":
+			string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			Tap(new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture)));
 			break;
 		case "press":
 			string[] path = arg.Split('/');
@@ -58,7 +63,7 @@ public static class TPlayer
 			Host.Focus();
 			break;
 		case "wait":
-			Host.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+			Host.Run(float.Parse(arg, CultureInfo.InvariantCulture));
 			break;
 		default:
 			said = "unknown command " + words[0];
@@ -68,6 +73,22 @@ public static class TPlayer
 		return (said == null ? "" : "  " + said + "\n") + View();
 	}
 
+	// The tap circles up right after the last tap's press and release: they fade before the
+	// second of frames that follows it ends.
+	static int FCircles;
+
+	static void Tap(Vector3 screen)
+	{
+		Host.Press(screen);
+		FCircles = Circles();
+	}
+
+	static int Circles()
+	{
+		Transform circles = THelper.Get_GameObject("Circles").transform;
+		return Enumerable.Range(0, circles.childCount).Count(c => circles.GetChild(c).gameObject.activeSelf);
+	}
+
 	static IEnumerable<T> Live<T>() where T : Component => Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).Where(c => c != null);
 
 	static IEnumerable<Transform> Ancestors(Transform t)
@@ -75,8 +96,9 @@ public static class TPlayer
 		for (Transform p = t.parent; p != null; p = p.parent) yield return p;
 	}
 
-	// The open screen, each active panel of the Canvas with its visible texts, the item bar, and
-	// what was heard, shown, opened and logged since the last view.
+	// The open screen, each active panel of the Canvas with its visible texts (a panel with none by
+	// its name), the tap circles, the item bar, and what was heard, shown, opened and logged since
+	// the last view.
 	public static string View()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -85,15 +107,27 @@ public static class TPlayer
 		for (int i = 0; i < canvas.transform.childCount; i++) {
 			Transform panel = canvas.transform.GetChild(i);
 			if (!panel.gameObject.activeSelf) continue;
+			// The leaderboard window is active from load but out of sight until the game shows it,
+			// and the game counts it as closed till then.
+			if (panel.name == "LeaderBoard_Window" && !TLeaderBoard_Window.Is_Active) continue;
 			List<string> parts = panel.GetComponentsInChildren<Text>().Select(t => t.text).Where(t => !string.IsNullOrEmpty(t)).ToList();
 			if (panel.name == "Item_Plane") parts.Add("items: " + Items(panel));
 			if (panel.name == "Circles") {
-				int n = Enumerable.Range(0, panel.childCount).Count(c => panel.GetChild(c).gameObject.activeSelf);
-				if (n > 0) parts.Add(n + " circles");
+				int n = Math.Max(FCircles, Circles());
+				if (n == 0) continue;
+				parts.Add(n + " circles");
 			}
-			if (panel.name == "Fader_Image") parts.Add("black " + panel.GetComponent<Image>().color.a.ToString("0.00"));
-			if (parts.Count > 0) sb.Append("  [").Append(panel.name).Append("] ").Append(string.Join(" | ", parts).Replace("\n", " ")).Append('\n');
+			// Overlays: their black level, the game's own only while it is not clear.
+			if (panel.name == "Fader_Image" || panel.name == "Game_Plane") {
+				float black = panel.GetComponent<Image>().color.a;
+				if (panel.name == "Game_Plane" && black == 0) continue;
+				parts.Add("black " + black.ToString("0.00"));
+			}
+			sb.Append("  [").Append(panel.name).Append(']');
+			if (parts.Count > 0) sb.Append(' ').Append(string.Join(" | ", parts).Replace("\n", " "));
+			sb.Append('\n');
 		}
+		FCircles = 0;
 		foreach ((string kind, string text) in Host.Take()) sb.Append("  ").Append(kind).Append(": ").Append(text).Append('\n');
 		return sb.ToString();
 	}

@@ -67,8 +67,7 @@ public class TGame_Tests : TGame_Test
 		New_Game();
 		Play("click Mug_Cup", "click Down_Button", "click Left_Button", "press Button0");
 		Assert.Contains("sound: Door_Locked_AudioClip", Do("click Door"));
-		Host.Press(new Vector3(1060, 400));
-		Assert.Contains("[Circles] 3 circles", TPlayer.View());
+		Assert.Contains("[Circles] 3 circles", Do("tap 1060 400"));
 		Play("click Left_Button", "click Left_Button", "click PassWord_Pad");
 		Assert.Contains("sound: Error_AudioClip", Do("click Enter_Button"));
 	}
