@@ -119,7 +119,7 @@ public class TScreen_08_04 : TScreen_Base
         // 08-07.
         case "SW_00"			: TScreens.Instance.PlaySound_Click_Switch( ); TScreens.Instance.Open( "08-05"	); break;
         case "SW_01"			: TScreens.Instance.PlaySound_Click_Switch( ); TScreens.Instance.Open( "08-06"	);	break;
-        case "Down_Button"	: TScreens.Instance.Open( "04"		);	break;
+        case "Down_Button"	: TScreens.Instance.Open( "08"		);	break;
         }
     }
 }

@@ -71,8 +71,8 @@ public class TGlasses_Plane : MonoBehaviour
     public void Show(Action _callback = null)
     {
         FAction_callback = _callback;
-        FSelf_Animatio.Play();
         gameObject.SetActive(true);
+        FSelf_Animatio.Play();
     }
     /// <summary>
     /// アニメの終了時に呼ばれる関数

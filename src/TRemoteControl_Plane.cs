@@ -36,18 +36,22 @@ public class TRemoteControl_Plane : MonoBehaviour {
                 Channel_Text.text= string.Format ("Ch {0}", FInput_Channel);
                 Channel_Text.color= Color.red;
                 Channel_Text.GetComponent <Outline> ().effectColor= Color.red;
-                // Each press restarts the 3-second wait. Tuning happens after this wait plus a
-                // 3-second flash, about 6 seconds after the last digit.
+                // Each press stops a running flash and restarts the 3-second wait. Tuning happens
+                // after this wait plus a 3-second flash, about 6 seconds after the last digit.
                 FEnter_Time= 3f;
+                FFlash_Time= 0f;
+                Channel_Text.gameObject.SetActive (true);
                 TScreens.Instance.PlaySound_Click_Password_Button ();
             });
         }
 
         Clr_Button= THelper.GetChild_Component <Button> (this.gameObject, "Clr_Button");
         Clr_Button.onClick.AddListener (delegate () {
-            // Cancels both timers so a pending automatic tune never fires.
+            // Cancels both timers so a pending automatic tune never fires, and shows the text the
+            // flash may have hidden.
             FEnter_Time= 0f;
             FFlash_Time= 0f;
+            Channel_Text.gameObject.SetActive (true);
             FInput_Channel= "000";
             Channel_Text.text= string.Format ("Ch {0}", FInput_Channel);
             TScreens.Instance.PlaySound_Click_Password_Button ();
@@ -55,9 +59,11 @@ public class TRemoteControl_Plane : MonoBehaviour {
 
         Enter_Button= THelper.GetChild_Component <Button> (this.gameObject, "Enter_Button");
         Enter_Button.onClick.AddListener (delegate () {
-            // Stops the timers so Update does not tune the same channel a second time.
+            // Stops the timers so Update does not tune the same channel a second time, and shows
+            // the text the flash may have hidden.
             FEnter_Time= 0f;
             FFlash_Time= 0f;
+            Channel_Text.gameObject.SetActive (true);
             TScreens.Instance.OnInput_Channel (FInput_Channel);
             Channel_Text.color= Color.green;
             Channel_Text.GetComponent <Outline> ().effectColor= Color.green;

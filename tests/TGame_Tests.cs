@@ -3,6 +3,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TGame_Tests : TGame_Test
@@ -41,6 +42,8 @@ public class TGame_Tests : TGame_Test
 		Assert.Equal("00-04", Screen);
 		Play("click Light_Switch", "click Light_Switch", "click Down_Button");
 		Assert.Equal("00-00", Screen);
+		Play("click Right_Button", "click Right_Button", "click TrashCan", "click PowerSwitch", "click Down_Button");
+		Assert.Equal("08-00", Screen);
 	}
 
 	[Fact]
@@ -104,6 +107,16 @@ public class TGame_Tests : TGame_Test
 		Assert.Equal(0, TGameData.Instance.Show_Chamber_Door_Password);
 		Play("press Button0", "click LCD", "wait 1");
 		Assert.Equal(1, TGameData.Instance.Show_Chamber_Door_Password);
+
+		// A digit, Enter or Clear ends a running flash and shows the channel it may have hidden.
+		Text channel = THelper.Get_Component<Text>("Channel_Text");
+		Play("press Num_1_Button", "wait 2.6", "press Num_2_Button", "wait 3");
+		Assert.Equal(Color.red, channel.color);
+		while (channel.gameObject.activeSelf) Host.Frame();
+		Assert.Contains("[RemoteControl_Plane] Ch 712", Do("press Enter_Button"));
+		Play("press Num_3_Button", "wait 3");
+		while (channel.gameObject.activeSelf) Host.Frame();
+		Assert.Contains("[RemoteControl_Plane] Ch 000", Do("press Clr_Button"));
 	}
 
 	[Fact]

@@ -60,7 +60,8 @@ namespace UnityEngine
 		public List<AnimationEvent> events = new List<AnimationEvent>();
 	}
 
-	// Plays its clip in game time and sends each AnimationEvent to its object when passed.
+	// Plays its clip in game time and sends each AnimationEvent to its object when passed. As in
+	// Unity, an inactive object plays nothing.
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
@@ -68,6 +69,7 @@ namespace UnityEngine
 
 		public bool Play()
 		{
+			if (!gameObject.activeInHierarchy) return false;
 			FTime = 0;
 			return clip != null;
 		}
