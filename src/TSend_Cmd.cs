@@ -59,8 +59,8 @@ public class TSend_Cmd : MonoBehaviour
     }
 
     /// <summary>
-    /// A transport error or a reply that yields no event enqueues a single Ret_Disconnect; a
-    /// successful event is enqueued by OnRcv_Cmd itself.
+    /// A transport error, a reply that cannot be read or one that yields no event enqueues a single
+    /// Ret_Disconnect; a successful event is enqueued by OnRcv_Cmd itself.
     /// </summary>
     IEnumerator OnCoroutine_Send_Cmd(TBase_Cmd _req, byte[] image_bytes)
     {
@@ -80,7 +80,16 @@ public class TSend_Cmd : MonoBehaviour
 
         yield return WWW;
         TEventArgs _evn = null;
-        if ((WWW.error != null) || (OnRcv_Cmd(WWW.bytes) == false))
+        bool _rcv = false;
+        try
+        {
+            _rcv = (WWW.error == null) && OnRcv_Cmd(WWW.bytes);
+        }
+        catch (System.Exception)
+        {
+            // Not compressed, not JSON or a failing handler: handled as a lost connection below.
+        }
+        if (_rcv == false)
         {
             _evn = new TEventArgs(TEventArgs.IDs.Ret_Disconnect);
             TEventArgs.EventQueue.Enqueue(_evn);

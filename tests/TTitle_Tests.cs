@@ -1,6 +1,7 @@
 // Jobs that start from the title: login, no server, leaderboard, options, exit, support us, the
 // page buttons, client calls and ads.
 using System.Linq;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -24,6 +25,15 @@ public class TTitle_Tests : TGame_Test
 		Assert.Contains("[Message_Window] Connection timed out. Return to the title? | Yes", view);
 		Do("press Message_Window/OK_Button");
 		Assert.True(Application.IsQuit);
+
+		// A reply that cannot be read is a lost connection too.
+		WebApplication other = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0" });
+		other.MapPost("/", () => "not compressed");
+		other.StartAsync().GetAwaiter().GetResult();
+		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", other.Urls.First() + "/");
+		TPlayer.Start();
+		Assert.Contains("[Message_Window] Connection timed out.", Do("wait 1"));
+		other.StopAsync().GetAwaiter().GetResult();
 	}
 
 	[Fact]
