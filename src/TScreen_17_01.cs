@@ -9,6 +9,7 @@ public class TScreen_17_01 : TScreen_Base {
 	float				FDisplay_Time0;
 	float				FDisplay_Time1;
 	float				FDisplay_Dir = 1;
+	Texture2D			FPaper_Texture;
 
 	void Awake() {
 		Mission_Paper = THelper.GetChild_Component<_2dxFX_Smoke> (gameObject, "Mission_Paper", true);			
@@ -63,8 +64,13 @@ public class TScreen_17_01 : TScreen_Base {
 			byte[] bytes = binFile.bytes;
 			
 			// The 2x2 size is a placeholder; LoadImage resizes the texture to the image. If no
-			// asset exists for the language, the previous sprite is kept.
-			Texture2D texture = new Texture2D(2, 2);
+			// asset exists for the language, the previous sprite is kept; else the previous
+			// display's texture and sprite are freed.
+			if(FPaper_Texture != null) {
+				Destroy(Mission_Paper.GetComponent<SpriteRenderer> ().sprite);
+				Destroy(FPaper_Texture);
+			}
+			Texture2D texture = FPaper_Texture = new Texture2D(2, 2);
 			texture.LoadImage(bytes);
 
 			Mission_Paper.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (texture, new Rect (0.0f, 0.0f, (float)texture.width, 
