@@ -101,14 +101,15 @@ public class TClient {
   }
 
   /// <summary>
-  /// A non-null sprite replaces any entry already stored under the same url hash.
+  /// A non-null sprite replaces any entry already stored under the same url hash; a null one is
+  /// stored only where there is none.
   /// </summary>
   public void Add_Url_Sprite(string _url, Sprite _spr) {
     string _key = THelper.MD5Hash(_url);
     Sprite _spr1 = Get_Url_Sprite(_url);
 
     if (_spr == null)
-      FUrl_Sprite_Dict.Add(_key, _spr);
+      FUrl_Sprite_Dict.TryAdd(_key, _spr);
     else
       FUrl_Sprite_Dict[_key] = _spr;
 

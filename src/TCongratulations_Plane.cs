@@ -17,6 +17,7 @@ public class TCongratulations_Plane : MonoBehaviour
     private Button OK_Button;
     private Text   OK_Button_Text;
     private Image  Picture_Image;
+    private Texture2D FPicture_Texture;
     private float FAction_Time0;
     private float FAction_Time1;
     public AudioClip Show_audioClip;
@@ -133,7 +134,13 @@ public class TCongratulations_Plane : MonoBehaviour
         if (TA != null)
         {
             byte[]    ba  = TA.bytes;
-            Texture2D tex = new Texture2D(2, 2);
+            // The picture of an earlier show is freed before it is replaced.
+            if (FPicture_Texture != null)
+            {
+                Destroy(Picture_Image.sprite);
+                Destroy(FPicture_Texture);
+            }
+            Texture2D tex = FPicture_Texture = new Texture2D(2, 2);
             tex.LoadImage(ba);
             Picture_Image.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
         }

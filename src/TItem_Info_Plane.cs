@@ -163,9 +163,10 @@ public class TItem_Info_Plane : MonoBehaviour {
   private void Disp_Icon()
   {
     if (Icon_Image.sprite != null) {
-      // Textures made at runtime are not freed with the sprite, so the previous one is destroyed
-      // before it is replaced.
+      // Textures made at runtime are not freed with the sprite, so the previous one and its
+      // sprite are destroyed before they are replaced.
       Destroy(Icon_Image.sprite.texture);
+      Destroy(Icon_Image.sprite);
     }
     Icon_Image.sprite = null;
 

@@ -11,7 +11,7 @@ public class TLeaderBoard_Window : MonoBehaviour {
     // External reference
     Button Close_Button= null;
     TLeaderBoard_User_Page FLeaderBoard_User_Page= null;
-    AudioClip Show_AudioClip= null;
+    public AudioClip Show_AudioClip= null;
     //
     Action FCancel_callback= null;
 

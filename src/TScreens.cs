@@ -822,6 +822,7 @@ public class TScreens : MonoBehaviour {
         byte[] bytes = texture_asset.bytes;
         //表示して古いのは解放
         if(FLCD_Texture != null) {
+          Destroy(sprite.sprite);
           Destroy(FLCD_Texture);
         }
         //初期化

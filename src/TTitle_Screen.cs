@@ -10,6 +10,7 @@ public class TTitle_Screen : MonoBehaviour
 
     private SpriteRenderer Title_Screen;
     private SpriteRenderer Logo;
+    private Texture2D FLogo_Texture;
 
     public static TTitle_Screen Instance 
 	{
@@ -102,12 +103,16 @@ public class TTitle_Screen : MonoBehaviour
     public void Update_Language()
     {
         // Loads the logo from the folder for the current language; if that asset is missing, the
-        // previous logo stays.
+        // previous logo stays, else the previous logo's texture and sprite are freed.
         TextAsset ta = Resources.Load<TextAsset>(string.Format("Jpeg_Data/{0}_Logo", TGameData.Instance.LanguageFolder));
         if (ta != null) {
 
             var jpeg = ta.bytes;
-            var texture = new Texture2D(2, 2);
+            if (FLogo_Texture != null) {
+                Destroy(Logo.sprite);
+                Destroy(FLogo_Texture);
+            }
+            var texture = FLogo_Texture = new Texture2D(2, 2);
             texture.LoadImage(jpeg);
 
             Logo.sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
