@@ -56,7 +56,7 @@ public class TFlash_Text : MonoBehaviour {
 		gameObject.SetActive (true);
 	}
 
-	public void Hiden()
+	public void Hide()
 	{
 		gameObject.SetActive (false);
 	}

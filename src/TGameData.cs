@@ -124,11 +124,7 @@ public class TGameData
     File.Delete(FFileName);
   }
 
-  /// <summary>
-  /// The key is "Clock_Item", not the property name. Keep the key as it is so existing saves still
-  /// load.
-  /// </summary>
-  public int  Colok_Item
+  public int  Clock_Item
   {
     get
     {

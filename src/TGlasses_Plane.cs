@@ -15,7 +15,7 @@ using UnityEditor.Events;
 public class TGlasses_Plane : MonoBehaviour
 {
     private static TGlasses_Plane FInstance;
-    private Animation FSelf_Animatio;
+    private Animation FSelf_Animation;
     private Action  FAction_callback;
     public TGlasses_Plane()
     {
@@ -57,7 +57,7 @@ public class TGlasses_Plane : MonoBehaviour
     }
     void Awake()
     {
-        FSelf_Animatio = GetComponent<Animation>();
+        FSelf_Animation = GetComponent<Animation>();
     }
     // Use this for initialization
     void Start()
@@ -72,7 +72,7 @@ public class TGlasses_Plane : MonoBehaviour
     {
         FAction_callback = _callback;
         gameObject.SetActive(true);
-        FSelf_Animatio.Play();
+        FSelf_Animation.Play();
     }
     /// <summary>
     /// アニメの終了時に呼ばれる関数

@@ -13,7 +13,7 @@ public class TLeaderBoard_Title_CellView : EnhancedScrollerCellView {
 	/// Static and public, so other code can change it for all cells.
 	/// </summary>
 	public	static	float			CellViewSize			= 480;
-	public	const	float			Cell_Hieght			= 200;
+	public	const	float			Cell_Height			= 200;
 	
 	public	Sprite[]					Icon_Sprite_ary;
 	

@@ -30,7 +30,7 @@ public class TLeaderBoard_User_CellView : EnhancedScrollerCellView
 	public static float CellViewSize = 168f;
 
 	//Constant //---------------------------------
-	public const float Cell_Hieght = 200f;
+	public const float Cell_Height = 200f;
 
 	//Constructor //------------------------------
 	//Event-Handler //----------------------------

@@ -21,7 +21,7 @@ public class TScreen_01_00 : TScreen_Base
 		switch(_name){
 		case "Clock":
 			// Picks up the clock item.
-			TScreens.Instance.Get_Colock_Item();
+			TScreens.Instance.Get_Clock_Item();
 			break;
 
 		case "Left_Button":

@@ -194,7 +194,7 @@ public class TScreens : MonoBehaviour {
         }
         break;
       case "01":
-        if (TGameData.Instance.Colok_Item == 0) {
+        if (TGameData.Instance.Clock_Item == 0) {
           _name = "01-00";
         } else {
           _name = "01-01";
@@ -573,12 +573,12 @@ public class TScreens : MonoBehaviour {
   }
 
   //目覚まし時計入手
-  public void Get_Colock_Item() {
+  public void Get_Clock_Item() {
     //時計を手に入れる
     PlaySound_Get_Item();
     //時計入手
     TItem_Plane.Instance.Set_Item(-1, 10);
-    TGameData.Instance.Colok_Item = 1;
+    TGameData.Instance.Clock_Item = 1;
     //入手時の表示
     Instance.Open("01");
   }
@@ -776,12 +776,12 @@ public class TScreens : MonoBehaviour {
     }
     //画像差し換え
     if (sprite != null) {
-      _2dxFX_NoiseAnimated nosise = sprite.GetComponent<_2dxFX_NoiseAnimated>();
+      _2dxFX_NoiseAnimated noise = sprite.GetComponent<_2dxFX_NoiseAnimated>();
       //照明が消えている場合は画像を表示できない
       if(TGameData.Instance.Door_Light == 0) {
-        nosise.enabled = false;
+        noise.enabled = false;
       } else {
-        nosise.enabled = true;
+        noise.enabled = true;
       }
       //リソースから画像を読み出す
       TextAsset texture_asset = null;

@@ -7,7 +7,7 @@ using SimpleJson;
 public class TSend_Cmd : MonoBehaviour
 {
     private static GameObject Send_Cmd_GameObject = null;
-    private static TSend_Cmd Send_Cmd_Componen = null;
+    private static TSend_Cmd Send_Cmd_Component = null;
     public static string Session_Id = string.Empty;
 
     // debug
@@ -33,10 +33,10 @@ public class TSend_Cmd : MonoBehaviour
             Send_Cmd_GameObject = new GameObject();
             Send_Cmd_GameObject.name = "Send_Cmd";
             Send_Cmd_GameObject.AddComponent<TSend_Cmd>();
-            Send_Cmd_Componen = Send_Cmd_GameObject.GetComponent<TSend_Cmd>();
+            Send_Cmd_Component = Send_Cmd_GameObject.GetComponent<TSend_Cmd>();
             DontDestroyOnLoad(Send_Cmd_GameObject);
         }
-        Send_Cmd_Componen.Send_Cmd_Func(_cmd, image_bytes);
+        Send_Cmd_Component.Send_Cmd_Func(_cmd, image_bytes);
     }
 
     public static bool Is_Login()

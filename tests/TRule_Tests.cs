@@ -16,7 +16,7 @@ public class TRule_Tests : TGame_Test
 		(Action set, string name, string view)[] cases = {
 			(() => data.Door = 1, "00", "00-03"),
 			(() => { data.Door = 0; data.Door_Light = 0; }, "00", "00-04"),
-			(() => data.Colok_Item = 1, "01", "01-01"),
+			(() => data.Clock_Item = 1, "01", "01-01"),
 			(() => data.SecurityBox = 2, "02", "02-01"),
 			(() => { data.Full_Water = 1; data.Mug_Cup_Item = 3; }, "09", "09-10"),
 			(() => { data.Full_Water = 0; data.Mug_Cup_Item = 2; }, "09", "09-09"),
