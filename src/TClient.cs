@@ -106,7 +106,6 @@ public class TClient {
   /// </summary>
   public void Add_Url_Sprite(string _url, Sprite _spr) {
     string _key = THelper.MD5Hash(_url);
-    Sprite _spr1 = Get_Url_Sprite(_url);
 
     if (_spr == null)
       FUrl_Sprite_Dict.TryAdd(_key, _spr);

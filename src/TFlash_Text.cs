@@ -34,10 +34,10 @@ public class TFlash_Text : MonoBehaviour {
 		// _div counts down from 100 to 1 over each period. Alpha fades only while _div is below
 		// 20, in the last 20% of the period. Example: Flash_Time 2 and Time.time 3.9 give 195 %
 		// 100 = 95, so _div is 5 and alpha is 0.25.
-		int _div = 100 - (int)((Time.time * 1f) / Flash_Time * 100f) % 100;
+		int _div = 100 - (int)(Time.time / Flash_Time * 100f) % 100;
 
 		if (_div < 20) {
-			Self_Text.color = new Color (Self_Text.color.r, Self_Text.color.g, Self_Text.color.b, (float)_div / 20f);
+			Self_Text.color = new Color (Self_Text.color.r, Self_Text.color.g, Self_Text.color.b, _div / 20f);
 		} else {
 			Self_Text.color = new Color (Self_Text.color.r, Self_Text.color.g, Self_Text.color.b, 1f);
 		}

@@ -75,7 +75,7 @@ public class TGameData
   public string LanguageFolder
   {
     get{
-      string _file = null;;
+      string _file = null;
       
       switch(systemLanguage)
       {

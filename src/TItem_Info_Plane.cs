@@ -142,8 +142,8 @@ public class TItem_Info_Plane : MonoBehaviour {
     RectTransform _rect = gameObject.GetComponent<RectTransform>();
     _rect.anchorMax = new Vector2(1.0f, 1.0f);
     _rect.anchorMin = new Vector2(0.0f, 0.0f);
-    // Stretches over the parent, leaving 300 at the bottom and 108 at the top.
-    _rect.offsetMax = new Vector2(0.0f, - 108.0f);
+    // Stretches over the parent, leaving 300 at the bottom and the banner strip at the top.
+    _rect.offsetMax = new Vector2(0.0f, -THelper.AD_Height);
     _rect.offsetMin = new Vector2(0.0f, 300.0f);
 
     transform.SetAsLastSibling();

@@ -73,8 +73,8 @@ public class TScreen_17_01 : TScreen_Base {
 			Texture2D texture = FPaper_Texture = new Texture2D(2, 2);
 			texture.LoadImage(bytes);
 
-			Mission_Paper.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (texture, new Rect (0.0f, 0.0f, (float)texture.width, 
-			                                                                                         (float)texture.height), new Vector2 (0.5f, 0.5f));
+			Mission_Paper.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (texture, new Rect (0.0f, 0.0f, texture.width, 
+			                                                                                         texture.height), new Vector2 (0.5f, 0.5f));
 		}
 
 		Mission_Paper.gameObject.SetActive(true);

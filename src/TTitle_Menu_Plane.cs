@@ -183,8 +183,8 @@ public class TTitle_Menu_Plane : MonoBehaviour
 		RectTransform rect = gameObject.GetComponent<RectTransform>();
 		rect.anchorMax = new Vector2(1, 1);
 		rect.anchorMin = new Vector2(0, 0);
-		// Stretches to fill the parent, leaving 108 units free at the top.
-		rect.offsetMax = new Vector2(0, -108);
+		// Stretches to fill the parent, leaving the banner strip free at the top.
+		rect.offsetMax = new Vector2(0, -THelper.AD_Height);
 		rect.offsetMin = new Vector2(0, 0);
 
 		//--
